@@ -1,0 +1,132 @@
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Every test starts from an empty scene and no stored scores.
+public abstract class GameTest
+{
+	protected GameTest()
+	{
+		Engine.Reset();
+		PlayerPrefs.DeleteAll();
+	}
+
+	protected static void Step() { Engine.Frame(1f / 60); }
+
+	protected static int Level(Data data)
+	{
+		return ((lvlCount)data.gameObject.GetComponent(typeof(lvlCount))).level;
+	}
+
+	protected static Inbox Receiver(string name)
+	{
+		return (GameObject.Find(name) ?? Scenes.Make(name)).AddComponent<Inbox>();
+	}
+}
+
+public class DataKeeperTests : GameTest
+{
+	[Fact]
+	public void LevelStartSpawnsTheChosenCharacterOnceAndCountsTheLevel()
+	{
+		Data data = Scenes.DataKeeper();
+		CharacterSpawn chooser = Scenes.Chooser();
+		chooser.transform.position = new Vector3(3, 0, 4);
+		Step();
+		chooser.RightSel();
+		chooser.LoadLev();
+		Step();
+		Scenes.Outside();
+		Inbox ouya = Receiver("OuyaGameObject");
+		Scenes.FollowCamera();
+		Step();
+
+		GameObject boy = GameObject.FindGameObjectWithTag("Player");
+		Assert.Equal("Boy", boy.name);
+		Assert.Equal(new Vector3(3, 0, 4), boy.transform.position);
+		Assert.Equal("boy", data.character);
+		Assert.Equal(1, data.levelCount);
+		Assert.Equal(1, Level(data));
+		Assert.True(chooser == null);
+		Assert.Equal(new[] { "Audio1" }, ouya.got);
+
+		GameObject bus = Scenes.Make("bus");
+		Scenes.FollowCamera();
+		Step();
+		Assert.True(bus == null);
+		Assert.Equal(1, data.levelCount);
+		Assert.Equal(new[] { "Audio1", "Audio2" }, ouya.got);
+	}
+
+	[Fact]
+	public void DieStoresABeatenHighScoreRemovesThePlayerAndLoadsScene4()
+	{
+		PlayerPrefs.SetInt("HighScore", 2);
+		Data data = Scenes.DataKeeper();
+		Scenes.Outside();
+		GameObject player = Scenes.Make("Girl", "Player");
+		Step();
+		for (int i = 0; i < 3; i++) data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(3, data.zombieCount);
+		Assert.InRange(data.audio.pitch, 1, 2);
+		Assert.Equal((float)(int)data.audio.pitch, data.audio.pitch);
+		Assert.True(data.audio.isPlaying);
+
+		data.SendMessage("Die", SendMessageOptions.DontRequireReceiver);
+		Step();
+		Assert.Equal(3, PlayerPrefs.GetInt("HighScore"));
+		Assert.True(player == null);
+		Assert.Null(GameObject.Find("PlayerGUI"));
+		Assert.Equal(4, Application.loadedLevel);
+		Assert.False(data == null);
+	}
+
+	[Fact]
+	public void ScoresAreSeededOnFirstRunAndOnlyABeatenOneIsStored()
+	{
+		Data data = Scenes.DataKeeper();
+		Scenes.Outside();
+		Step();
+		Assert.True(PlayerPrefs.HasKey("HighScore"));
+		data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
+		data.SendMessage("Win", SendMessageOptions.DontRequireReceiver);
+		Step();
+		Assert.Equal(1, PlayerPrefs.GetInt("HighScore"));
+		Assert.Equal(1, data.levelCount);
+		Assert.Null(GameObject.Find("PlayerGUI"));
+		Assert.Equal(5, Application.loadedLevel);
+
+		PlayerPrefs.SetInt("HighScore", 5);
+		Engine.Reset();
+		data = Scenes.DataKeeper();
+		Step();
+		data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
+		data.SendMessage("Die", SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(5, PlayerPrefs.GetInt("HighScore"));
+	}
+
+	[Fact]
+	public void LevelsCountResetAndTheNoteAndMotherAreRecorded()
+	{
+		Data data = Scenes.DataKeeper();
+		Renderer note = Scenes.Make("Note").renderer;
+		Step();
+		data.BroadcastMessage("addLevel", SendMessageOptions.DontRequireReceiver);
+		data.SendMessage("addLevel", SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(2, data.levelCount);
+		Assert.Equal(2, Level(data));
+		data.firstStart = false;
+		data.SendMessage("Reset", SendMessageOptions.DontRequireReceiver);
+		Assert.True(data.firstStart);
+		Assert.Equal(0, data.levelCount);
+		Assert.Equal(0, Level(data));
+
+		data.SendMessage("Note", SendMessageOptions.DontRequireReceiver);
+		Assert.True(data.note && note.enabled);
+		data.SendMessage("Note", SendMessageOptions.DontRequireReceiver);
+		Assert.False(data.note || note.enabled);
+		data.SendMessage("gotMumz", SendMessageOptions.DontRequireReceiver);
+		Assert.True(data.mom);
+	}
+}
