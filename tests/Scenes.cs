@@ -47,4 +47,36 @@ public static class Scenes
 	{
 		return Make("Main Camera").AddComponent<smoothFollow>();
 	}
+
+	// The zombie prefab: enemy with its kill zone on the root, a sprite child that animates and flips.
+	public static GameObject Zombie()
+	{
+		var zombie = Make("Zombie").AddComponent<enemy>();
+		zombie.gameObject.AddComponent<AudioSource>();
+		zombie.gameObject.AddComponent<Rigidbody>();
+		zombie.sprite = Make("ZombieSprite", "Untagged", zombie.transform);
+		zombie.sprite.AddComponent<AnimatedEnemyTexture>();
+		zombie.sprite.AddComponent<FlipTex>();
+		zombie.sprite.AddComponent<AudioSource>();
+		zombie.killZone = KillZone();
+		return Prefab(zombie.gameObject);
+	}
+
+	// The kill zone prefab, with its explosion sprite.
+	public static GameObject KillZone()
+	{
+		var zone = Make("KillZone").AddComponent<killyou>();
+		zone.explosion = Make("Explosion");
+		zone.explosion.AddComponent<AnimatedEnemyTexture>().isExplo = true;
+		Prefab(zone.explosion);
+		return Prefab(zone.gameObject);
+	}
+
+	// A level's named spawner, which spawns at any level.
+	public static enemySpawn Spawner(GameObject zombie)
+	{
+		var spawner = Make("EnemySpawner").AddComponent<enemySpawn>();
+		spawner.prefab = spawner.prefab2 = spawner.prefab3 = zombie;
+		return spawner;
+	}
 }

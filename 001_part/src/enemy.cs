@@ -58,9 +58,6 @@ public class enemy : MonoBehaviour
 	
 	public virtual void Update ()
 	{
-		// Nothing runs until target is set from outside.
-		if((Object)target == null) return;
-		
 		target = GameObject.FindGameObjectWithTag("Player").transform;
 		// Distance is truncated to whole units before comparing.
 		distance = (int)Vector3.Distance(target.position, transform.position);
