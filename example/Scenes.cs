@@ -42,6 +42,18 @@ public static class Scenes
 		return chooser;
 	}
 
+	// The menu's intro: its two cameras, the high score's label, its animation and music.
+	public static Intro IntroPlayer(float length)
+	{
+		var intro = Make("Intro").AddComponent<Intro>();
+		intro.mainCam = Make("Main Camera").AddComponent<Camera>();
+		intro.IntroCam = Make("Intro Camera").AddComponent<Camera>();
+		intro.HighScore = Make("HighScore").AddComponent<GUIText>();
+		intro.animation.length = length;
+		intro.gameObject.AddComponent<AudioSource>();
+		return intro;
+	}
+
 	// A level's camera: its first frame starts the level.
 	public static smoothFollow FollowCamera()
 	{
