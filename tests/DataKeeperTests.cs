@@ -14,9 +14,24 @@ public abstract class GameTest
 
 	protected static void Step() { Engine.Frame(1f / 60); }
 
+	protected static T Get<T>(GameObject go) where T : Component { return (T)go.GetComponent(typeof(T)); }
+
+	protected static GameObject Player(float x = 0, float y = 0, float z = 0)
+	{
+		GameObject player = Scenes.Make("Girl", "Player");
+		player.transform.position = new Vector3(x, y, z);
+		return player;
+	}
+
+	// The host delivers physics events as the engine does: a message with the other's collider.
+	protected static void Touch(Component target, GameObject other, string message = "OnTriggerEnter")
+	{
+		target.SendMessage(message, other.collider, SendMessageOptions.DontRequireReceiver);
+	}
+
 	protected static int Level(Data data)
 	{
-		return ((lvlCount)data.gameObject.GetComponent(typeof(lvlCount))).level;
+		return Get<lvlCount>(data.gameObject).level;
 	}
 
 	protected static Inbox Receiver(string name)

@@ -3,16 +3,13 @@ using Xunit;
 
 public class EnemyTests : GameTest
 {
-	static T Get<T>(GameObject go) where T : Component { return (T)go.GetComponent(typeof(T)); }
-
 	[Fact]
 	public void ASpawnedZombieRisesChasesHitsAndDiesOnce()
 	{
 		Data data = Scenes.DataKeeper();
 		Scenes.Outside();
 		Inbox gui = Receiver("PlayerGUI");
-		GameObject player = Scenes.Make("Girl", "Player");
-		player.transform.position = new Vector3(5, 0, 5);
+		GameObject player = Player(5, 0, 5);
 		enemySpawn spawner = Scenes.Spawner(Scenes.Zombie());
 		Step();
 		spawner.varyLevel = 0.5f;
