@@ -44,6 +44,7 @@ public class DoJump : MonoBehaviour {
         {
 			transform.position = new Vector3(transform.position.x, 0, transform.position.z);
 			Jumping = false;
+			jumpVec.y = 0;
 		}
     }
 }
