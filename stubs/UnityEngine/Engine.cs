@@ -103,7 +103,7 @@ namespace UnityEngine
 		static void Each(string method)
 		{
 			foreach (MonoBehaviour b in Live())
-				if (b.started && b.enabled && !b.Dead && b.gameObject.activeInHierarchy) Call(b, method, null);
+				if (b.started && b.enabled && b.gameObject.activeInHierarchy) Call(b, method, null);
 		}
 
 		static void Kill(Object o)
