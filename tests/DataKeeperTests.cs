@@ -82,19 +82,26 @@ public class DataKeeperTests : GameTest
 		Scenes.Outside();
 		GameObject player = Scenes.Make("Girl", "Player");
 		Step();
-		for (int i = 0; i < 3; i++) data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
-		Assert.Equal(3, data.zombieCount);
+		for (int i = 0; i < 4; i++) data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(4, data.zombieCount);
 		Assert.InRange(data.audio.pitch, 1, 2);
 		Assert.Equal((float)(int)data.audio.pitch, data.audio.pitch);
 		Assert.True(data.audio.isPlaying);
 
 		data.SendMessage("Die", SendMessageOptions.DontRequireReceiver);
 		Step();
-		Assert.Equal(3, PlayerPrefs.GetInt("HighScore"));
+		Assert.Equal(4, PlayerPrefs.GetInt("HighScore"));
 		Assert.True(player == null);
 		Assert.Null(GameObject.Find("PlayerGUI"));
 		Assert.Equal(4, Application.loadedLevel);
 		Assert.False(data == null);
+
+		// A new game counts from 0 and a lower score keeps the stored high score.
+		data.SendMessage("Reset", SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(0, data.zombieCount);
+		for (int i = 0; i < 3; i++) data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
+		data.SendMessage("Die", SendMessageOptions.DontRequireReceiver);
+		Assert.Equal(4, PlayerPrefs.GetInt("HighScore"));
 	}
 
 	[Fact]

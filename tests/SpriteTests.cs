@@ -107,11 +107,26 @@ public class SpriteTests : GameTest
 		Assert.True(jump.Jumping);
 		Step();
 		Assert.True(jump.transform.position.y > 0);
-		Engine.Run(0.1f);
+		Engine.Run(1);
 		Assert.False(jump.Jumping);
 		Assert.Equal(0, jump.transform.position.y);
 		Engine.Press("x");
 		Step();
 		Assert.True(jump.Jumping);
+
+		// The jump is as high at 30 frames a second as at 120.
+		float[] peaks = new float[2];
+		for (int i = 0; i < 2; i++)
+		{
+			float dt = i == 0 ? 1f / 30 : 1f / 120;
+			Engine.Run(1);
+			Engine.Press("x");
+			for (int f = 0; f < 1 / dt; f++)
+			{
+				Engine.Frame(dt);
+				peaks[i] = System.Math.Max(peaks[i], jump.transform.position.y);
+			}
+		}
+		Assert.InRange(peaks[0] / peaks[1], 0.8f, 1.25f);
 	}
 }

@@ -110,6 +110,7 @@ public class momScript : MonoBehaviour
 		frozen = false;
 		// Clears the hit count so she can move again and asks the GUI to recheck health.
 		zombieCount = 0;
+		this.rigidbody.constraints = RigidbodyConstraints.None;
 		GameObject.Find("PlayerGUI").SendMessage("healthCheck",SendMessageOptions.DontRequireReceiver);
 	}
 	

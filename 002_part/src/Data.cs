@@ -113,6 +113,7 @@ public class Data : MonoBehaviour
     {
         firstStart = true;
         levelCount = 0;
+        zombieCount = 0;
         // Reaches this object and its children only.
         BroadcastMessage("levelReset", SendMessageOptions.DontRequireReceiver);
     }
@@ -126,6 +127,7 @@ public class Data : MonoBehaviour
             if (zombieCount > HighScore)
             {
                 PlayerPrefs.SetInt("HighScore", zombieCount);
+                HighScore = zombieCount;
                 PlayerPrefs.Save();
             }
         }
@@ -145,6 +147,7 @@ public class Data : MonoBehaviour
             if (zombieCount > HighScore)
             {
                 PlayerPrefs.SetInt("HighScore", zombieCount);
+                HighScore = zombieCount;
                 PlayerPrefs.Save();
             }
         }

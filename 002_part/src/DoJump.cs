@@ -29,8 +29,8 @@ public class DoJump : MonoBehaviour {
         else if (Input.GetKeyDown("x"))
         {
 			Jumping = true;
-			// Launch speed scales with the frame time at the press.
-			jumpVec = Vector3.up * (JumpSpeed * Time.smoothDeltaTime);
+			// Launch speed is JumpSpeed whatever the frame time at the press.
+			jumpVec = Vector3.up * JumpSpeed;
 
 		}
 
