@@ -32,7 +32,7 @@ namespace UnityEngine
 		public static void Frame(float dt)
 		{
 			now += dt;
-			Time.deltaTime = Time.smoothDeltaTime = dt;
+			Time.deltaTime = dt;
 			frameCount++;
 			Input.down = Input.next;
 			Input.next = new HashSet<string>();
@@ -156,7 +156,6 @@ namespace UnityEngine
 	{
 		public static float time { get { return (float)Engine.now; } }
 		public static float deltaTime { get; internal set; }
-		public static float smoothDeltaTime { get; internal set; }
 	}
 
 	public static class Input
