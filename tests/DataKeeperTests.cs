@@ -34,6 +34,8 @@ public abstract class GameTest
 		return Get<lvlCount>(data.gameObject).level;
 	}
 
+	protected static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
+
 	protected static Inbox Receiver(string name)
 	{
 		return (GameObject.Find(name) ?? Scenes.Make(name)).AddComponent<Inbox>();

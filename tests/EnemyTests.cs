@@ -44,8 +44,6 @@ public class EnemyTests : GameTest
 		Assert.True(zombie == null);
 	}
 
-	static int Count(string tag) { return GameObject.FindGameObjectsWithTag(tag).Length; }
-
 	[Fact]
 	public void ABlownUpZombieLeavesAGrowingKillZoneThatKillsTheEnemiesItTouches()
 	{

@@ -57,11 +57,11 @@ public class LevelTests : GameTest
 		wave.SpawnTagName = "Wave";
 		Engine.Run(0.6f);
 		Assert.Equal(level < 3, house != null);
-		int spawned = GameObject.FindGameObjectsWithTag("Zombie").Length;
+		int spawned = Count("Zombie");
 		Assert.Equal(level > 1, spawned > 0);
 		Touch(wave, Player());
 		Engine.Run(0.6f);
-		Assert.Equal(level > 3, GameObject.FindGameObjectsWithTag("Zombie").Length > spawned);
+		Assert.Equal(level > 3, Count("Zombie") > spawned);
 	}
 
 	[Fact]
