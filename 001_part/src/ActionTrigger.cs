@@ -12,7 +12,7 @@ public class ActionTrigger : MonoBehaviour
 		//set the Ouya Button to off
 		OuyaUbutton.active = false;
 		// Relies on a DataKeeper object carrying lvlCount already existing in the scene.
-		lvl = ((GameObject)GameObject.Find("DataKeeper")).GetComponent(typeof(lvlCount)) as lvlCount;
+		lvl = GameObject.Find("DataKeeper").GetComponent(typeof(lvlCount)) as lvlCount;
 
 		// From level 3 on the house trigger is removed so the chore cannot repeat.
 		if(lvl.level > 2 && gameObject.name == "HouseTrigger"){

@@ -38,7 +38,7 @@ public class CharacterSpawn : MonoBehaviour
 	
 	public virtual void Spawn ()
 	{
-		Data = ((GameObject)GameObject.Find("DataKeeper"));
+		Data = GameObject.Find("DataKeeper");
 		// Only one of girl and boy is true at a time, and the chosen flag is cleared after
 		// spawning.
 		if(girl == true){

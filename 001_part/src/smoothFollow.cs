@@ -33,7 +33,7 @@ public class smoothFollow : MonoBehaviour
 	public virtual void Update ()
 	{
 		// Losing the player sends the game back to scene 0.
-		if((Object)target == null) { Application.LoadLevel(0); return; }
+		if(target == null) { Application.LoadLevel(0); return; }
 		
 		// Aims at a point behind and above the player in the player's own space.
 		var wantedPosition  = target.TransformPoint(0f,height,-distance);
