@@ -13,11 +13,10 @@ public class Spray : MonoBehaviour
 
     void Awake()
     {
-        bool x = true;
         // Requires an object named "Graphics" carrying FlipTex; if either is missing, this line
         // throws.
         FlipTex SpriteFacing = (FlipTex)GameObject.Find("Graphics").GetComponent(typeof(FlipTex));
-        if (SpriteFacing.right == x)
+        if (SpriteFacing.right)
         {
             right = true;
         }
@@ -26,11 +25,11 @@ public class Spray : MonoBehaviour
             right = false;
         }
         // Up takes priority over down; horizontal motion in Update runs only when neither is set.
-        if (SpriteFacing.up == x)
+        if (SpriteFacing.up)
         {
             up = true;
         }
-        else if (SpriteFacing.down == x)
+        else if (SpriteFacing.down)
         {
             down = true;
         }
@@ -44,13 +43,12 @@ public class Spray : MonoBehaviour
 
     void Update()
     {
-        bool x = true;
-        if (up == x)
+        if (up)
         {
             // Moves speed units per frame along local Z, so distance varies with frame rate.
             transform.Translate(new Vector3(0, 0, speed));
         }
-        else if (down == x)
+        else if (down)
         {
             transform.Translate(new Vector3(0, 0, speed * -1));
         }

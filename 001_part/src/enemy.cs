@@ -91,10 +91,9 @@ public class enemy : MonoBehaviour
 	
 	public virtual void lookAt ()
 	{
-		var targetRot  = default(Quaternion);
 		var lookRotation  = Quaternion.LookRotation(target.position - transform.position);
 				
-		targetRot = Quaternion.Slerp(transform.rotation, lookRotation,Time.deltaTime * damping);
+		var targetRot = Quaternion.Slerp(transform.rotation, lookRotation,Time.deltaTime * damping);
 		// Only yaw is kept so the body stays upright.
 		targetRot = Quaternion.Euler(new Vector3(0,targetRot.eulerAngles.y,0));
 		transform.rotation = targetRot;
@@ -118,9 +117,7 @@ public class enemy : MonoBehaviour
 		// The first call plays the rise sound and animation; the Enemy tag is set only after
 		// rising.
 		if(risen == false){
-			float pitch = Random.Range(0.4f, 1f);
-			
-			audio.pitch = pitch;
+			audio.pitch = Random.Range(0.4f, 1f);
 			
 			audio.Play();
 			sprite.audio.Play();

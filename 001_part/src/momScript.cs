@@ -77,10 +77,9 @@ public class momScript : MonoBehaviour
 	
 	public virtual void lookAt ()
 	{
-		var targetRot  = default(Quaternion);
 		var lookRotation  = Quaternion.LookRotation(target.position - transform.position);
 				
-		targetRot = Quaternion.Slerp(transform.rotation, lookRotation,Time.deltaTime * damping);
+		var targetRot = Quaternion.Slerp(transform.rotation, lookRotation,Time.deltaTime * damping);
 		targetRot = Quaternion.Euler(new Vector3(0,targetRot.eulerAngles.y,0));
 		transform.rotation = targetRot;
 	}
