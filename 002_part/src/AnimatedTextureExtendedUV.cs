@@ -106,7 +106,7 @@ public class AnimatedTextureExtendedUV : MonoBehaviour
 
 
 
-    private UnityEngine.Vector2 offset;
+    private Vector2 offset;
     private float X;
 	public int colNumber;
 	public int rowNumber;
