@@ -43,10 +43,10 @@ public class GroceryExit : MonoBehaviour
 		yield return new WaitForSeconds(0.5f);
 		// About 1 in 6 rolls reach 1 or more and spawn enemy2; the rest spawn enemy1.
 		float varyLevel = Random.Range(0,1.2f);
-		if (!(varyLevel >= 1)) {
+		if (varyLevel < 1) {
 			Instantiate(enemy1, grocerySpawner.transform.position, grocerySpawner.transform.rotation);
 		}
-		if (!(varyLevel <= 1)) {
+		if (varyLevel > 1) {
 			Instantiate(enemy2, grocerySpawner.transform.position, grocerySpawner.transform.rotation);
 		}
 	}

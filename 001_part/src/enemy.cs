@@ -64,27 +64,27 @@ public class enemy : MonoBehaviour
 		
 		if(alive == true){
 			// Inside lookAtDistance the zombie turns toward the player; a risen one shows row 0.
-			if(!(distance >= lookAtDistance)){
+			if(distance < lookAtDistance){
 				isItAttacking = false;
 				if(risen == true) Tex.rowNumber = 0;
 				renderer.material.color = Color.yellow;
 			    lookAt();
 			}
 			
-			if(!(distance <= lookAtDistance)){
+			if(distance > lookAtDistance){
 				renderer.material.color = Color.green;
 			}
 		
 			// attack starts again every frame while in range.
-			if(!(distance >= attackRange)){
+			if(distance < attackRange){
 				StartCoroutine (attack());
 			}
 		}
 				
 			// A positive x velocity faces left and a negative one faces right.
-			if(!(this.rigidbody.velocity.x <= 0.09f)){
+			if(this.rigidbody.velocity.x > 0.09f){
 				Flip.right = false;
-			}else if(!(this.rigidbody.velocity.x >= 0)){
+			}else if(this.rigidbody.velocity.x < 0){
 				Flip.right = true;
 			}
 	}

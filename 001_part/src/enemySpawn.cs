@@ -42,15 +42,15 @@ public class enemySpawn : MonoBehaviour
 		// plopped allows one batch per wave until newWave clears it.
 		if(plopped == false){
 				// Below 1 spawns prefab, above 1 prefab2; between 1.3 and 1.4 prefab3 is added.
-				if(!(varyLevel >= 1)) {
+				if(varyLevel < 1) {
 					Instantiate(prefab, transform.position, transform.rotation);
 					plopped = true;
 				}
-				if(!(varyLevel <= 1)) {
+				if(varyLevel > 1) {
 					Instantiate(prefab2, transform.position, transform.rotation);
 					plopped = true;
 				}
-				if(!(varyLevel <= 1.3f) && !(varyLevel >= 1.4f)) {
+				if(varyLevel > 1.3f && varyLevel < 1.4f) {
 					Instantiate(prefab3, transform.position, transform.rotation);
 					plopped = true;
 				}

@@ -22,11 +22,11 @@ public class killyou : MonoBehaviour
 	{
 		// Grows every axis by speed per second until maxScale, then is destroyed. Example: scale
 		// 1, speed 1, max 5 takes about 4 seconds.
-		if(!(transform.localScale.x >= maxScale)){
+		if(transform.localScale.x < maxScale){
 			transform.localScale = new Vector3 (transform.localScale.x + (speed * Time.deltaTime),transform.localScale.y + (speed * Time.deltaTime), transform.localScale.z + (speed * Time.deltaTime));
 		}
 		
-		if(!(transform.localScale.x < maxScale)){
+		if(transform.localScale.x >= maxScale){
 			Destroy(gameObject);
 		}
 	}

@@ -51,15 +51,15 @@ public class momScript : MonoBehaviour
 		
 		// Two zombie hits freeze the mother until the player touches her.
 		if(zombieCount < 2 && frozen == false){
-			if(!(distance >= lookAtDistance)){
+			if(distance < lookAtDistance){
 				isItFollowing = false;
 				lookAt();
 			}
 		
-			if(!(distance <= lookAtDistance)){
+			if(distance > lookAtDistance){
 			}
 			// She follows only between bufferSpace and followRange.
-			if(!(distance <= bufferSpace) && !(distance >= followRange)){
+			if(distance > bufferSpace && distance < followRange){
 				follow();
 			}
 		}else{
@@ -68,9 +68,9 @@ public class momScript : MonoBehaviour
 			// Freezing the rigidbody stops all drift while she is frozen.
 			this.rigidbody.constraints = RigidbodyConstraints.FreezeAll;
 		}
-			if(!(this.rigidbody.velocity.x <= 0.09f)){
+			if(this.rigidbody.velocity.x > 0.09f){
 				Flip.right = false;
-			}else if(!(this.rigidbody.velocity.x >= 0)){
+			}else if(this.rigidbody.velocity.x < 0){
 				Flip.right = true;
 			}
 	}
