@@ -14,6 +14,8 @@ public abstract class GameTest
 
 	protected static void Step() { Engine.Frame(1f / 60); }
 
+	protected static void Send(Component c, string message) { c.SendMessage(message, SendMessageOptions.DontRequireReceiver); }
+
 	protected static T Get<T>(GameObject go) where T : Component { return (T)go.GetComponent(typeof(T)); }
 
 	protected static GameObject Player(float x = 0, float y = 0, float z = 0)
@@ -82,15 +84,15 @@ public class DataKeeperTests : GameTest
 		PlayerPrefs.SetInt("HighScore", 2);
 		Data data = Scenes.DataKeeper();
 		Scenes.Outside();
-		GameObject player = Scenes.Make("Girl", "Player");
+		GameObject player = Player();
 		Step();
-		for (int i = 0; i < 4; i++) data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
+		for (int i = 0; i < 4; i++) Send(data, "zombieKill");
 		Assert.Equal(4, data.zombieCount);
 		Assert.InRange(data.audio.pitch, 1, 2);
 		Assert.Equal((float)(int)data.audio.pitch, data.audio.pitch);
 		Assert.True(data.audio.isPlaying);
 
-		data.SendMessage("Die", SendMessageOptions.DontRequireReceiver);
+		Send(data, "Die");
 		Step();
 		Assert.Equal(4, PlayerPrefs.GetInt("HighScore"));
 		Assert.True(player == null);
@@ -99,10 +101,10 @@ public class DataKeeperTests : GameTest
 		Assert.False(data == null);
 
 		// A new game counts from 0 and a lower score keeps the stored high score.
-		data.SendMessage("Reset", SendMessageOptions.DontRequireReceiver);
+		Send(data, "Reset");
 		Assert.Equal(0, data.zombieCount);
-		for (int i = 0; i < 3; i++) data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
-		data.SendMessage("Die", SendMessageOptions.DontRequireReceiver);
+		for (int i = 0; i < 3; i++) Send(data, "zombieKill");
+		Send(data, "Die");
 		Assert.Equal(4, PlayerPrefs.GetInt("HighScore"));
 	}
 
@@ -113,8 +115,8 @@ public class DataKeeperTests : GameTest
 		Scenes.Outside();
 		Step();
 		Assert.True(PlayerPrefs.HasKey("HighScore"));
-		data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
-		data.SendMessage("Win", SendMessageOptions.DontRequireReceiver);
+		Send(data, "zombieKill");
+		Send(data, "Win");
 		Step();
 		Assert.Equal(1, PlayerPrefs.GetInt("HighScore"));
 		Assert.Equal(1, data.levelCount);
@@ -125,8 +127,8 @@ public class DataKeeperTests : GameTest
 		Engine.Reset();
 		data = Scenes.DataKeeper();
 		Step();
-		data.SendMessage("zombieKill", SendMessageOptions.DontRequireReceiver);
-		data.SendMessage("Die", SendMessageOptions.DontRequireReceiver);
+		Send(data, "zombieKill");
+		Send(data, "Die");
 		Assert.Equal(5, PlayerPrefs.GetInt("HighScore"));
 	}
 
@@ -137,20 +139,20 @@ public class DataKeeperTests : GameTest
 		Renderer note = Scenes.Make("Note").renderer;
 		Step();
 		data.BroadcastMessage("addLevel", SendMessageOptions.DontRequireReceiver);
-		data.SendMessage("addLevel", SendMessageOptions.DontRequireReceiver);
+		Send(data, "addLevel");
 		Assert.Equal(2, data.levelCount);
 		Assert.Equal(2, Level(data));
 		data.firstStart = false;
-		data.SendMessage("Reset", SendMessageOptions.DontRequireReceiver);
+		Send(data, "Reset");
 		Assert.True(data.firstStart);
 		Assert.Equal(0, data.levelCount);
 		Assert.Equal(0, Level(data));
 
-		data.SendMessage("Note", SendMessageOptions.DontRequireReceiver);
+		Send(data, "Note");
 		Assert.True(data.note && note.enabled);
-		data.SendMessage("Note", SendMessageOptions.DontRequireReceiver);
+		Send(data, "Note");
 		Assert.False(data.note || note.enabled);
-		data.SendMessage("gotMumz", SendMessageOptions.DontRequireReceiver);
+		Send(data, "gotMumz");
 		Assert.True(data.mom);
 	}
 }

@@ -3,8 +3,6 @@ using Xunit;
 
 public class SpriteTests : GameTest
 {
-	static void Send(Component c, string message) { c.SendMessage(message, SendMessageOptions.DontRequireReceiver); }
-
 	[Fact]
 	public void AnEnemySpriteSetsItsOffsetAndScaleOnA4x4Sheet()
 	{
